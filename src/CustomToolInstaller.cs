@@ -2,6 +2,7 @@ using System.Configuration.Install;
 using System.Collections;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
+using System.IO;
 using System.ComponentModel;
 
 namespace CustomToolForVisualStudio
@@ -33,7 +34,7 @@ namespace CustomToolForVisualStudio
 
             //execute following when custom installer program installed
             string runTime = RuntimeEnvironment.GetRuntimeDirectory();
-            string regasmPath = runTime + "regasm.exe";	//regasm.exe is the Assembly registration tool, regasm.exe can be found in the .NET framework runtime folder
+            string regasmPath = Path.Combine(runTime, "regasm.exe");	//regasm.exe is the Assembly registration tool, regasm.exe can be found in the .NET framework runtime folder
             string assemblyPath = GetType().Assembly.Location; //Current this class Assember output dll
             // /codebase records the assembly's file path in the registry, so moving the dll later
             // breaks COM activation. The process is not awaited, so Install returns before
@@ -47,7 +48,7 @@ namespace CustomToolForVisualStudio
 
             //execute following when custom installer program uninstalled
             string runTime = RuntimeEnvironment.GetRuntimeDirectory();
-            string regasmPath = runTime + "regasm.exe";	//regasm.exe is the Assembly registration tool, regasm.exe can be found in the .NET framework runtime folder
+            string regasmPath = Path.Combine(runTime, "regasm.exe");	//regasm.exe is the Assembly registration tool, regasm.exe can be found in the .NET framework runtime folder
             string assemblyPath = GetType().Assembly.Location; //Current this class Assember output dll
             // /u must use the same path as Install; the exit code is never checked.
             Process.Start(regasmPath, "/u" + " \"" + assemblyPath + "\"");
