@@ -37,9 +37,15 @@ namespace CustomToolForVisualStudio
             string regasmPath = Path.Combine(runTime, "regasm.exe");	//regasm.exe is the Assembly registration tool, regasm.exe can be found in the .NET framework runtime folder
             string assemblyPath = GetType().Assembly.Location; //Current this class Assember output dll
             // /codebase records the assembly's file path in the registry, so moving the dll later
-            // breaks COM activation. The process is not awaited, so Install returns before
-            // registration finishes.
-            Process.Start(regasmPath, "/codebase" + " \"" + assemblyPath + "\"");
+            // breaks COM activation.
+            using (Process regasm = Process.Start(regasmPath, "/codebase" + " \"" + assemblyPath + "\""))
+            {
+                regasm.WaitForExit();
+                if (regasm.ExitCode != 0)
+                {
+                    throw new InstallException("regasm.exe exited with code " + regasm.ExitCode);
+                }
+            }
         }
 
         public override void Uninstall(IDictionary savedState)
@@ -50,8 +56,15 @@ namespace CustomToolForVisualStudio
             string runTime = RuntimeEnvironment.GetRuntimeDirectory();
             string regasmPath = Path.Combine(runTime, "regasm.exe");	//regasm.exe is the Assembly registration tool, regasm.exe can be found in the .NET framework runtime folder
             string assemblyPath = GetType().Assembly.Location; //Current this class Assember output dll
-            // /u must use the same path as Install; the exit code is never checked.
-            Process.Start(regasmPath, "/u" + " \"" + assemblyPath + "\"");
+            // /u must use the same path as Install.
+            using (Process regasm = Process.Start(regasmPath, "/u" + " \"" + assemblyPath + "\""))
+            {
+                regasm.WaitForExit();
+                if (regasm.ExitCode != 0)
+                {
+                    throw new InstallException("regasm.exe exited with code " + regasm.ExitCode);
+                }
+            }
         }
 
         /// <summary> 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Runtime.InteropServices;
 using System.Text;
-using System.Threading;
 using Microsoft.VisualStudio.Shell.Interop;
 using Microsoft.Win32;
 using CustomToolForVisualStudio;
@@ -24,30 +23,18 @@ public class Tests
         Assert.Equal("Generated Code Should Be Placed Here", Encoding.ASCII.GetString(bytes));
     }
 
-    private static bool WaitFor(Func<RegistryKey, bool> condition)
-    {
-        for (int i = 0; i < 50; i++)
-        {
-            using (RegistryKey server = Registry.ClassesRoot.OpenSubKey(@"CLSID\{A2A52B1B-48A1-45AF-A30E-8D86E4DE0D79}\InprocServer32"))
-            {
-                if (condition(server))
-                {
-                    return true;
-                }
-            }
-            Thread.Sleep(200);
-        }
-        return false;
-    }
-
     [Fact]
     public void InstallRegistersTheGeneratorAndUninstallRemovesIt()
     {
         string codeBase = typeof(CustomToolGenerator).Assembly.CodeBase;
         CustomToolInstaller installer = new CustomToolInstaller();
+        string key = @"CLSID\{A2A52B1B-48A1-45AF-A30E-8D86E4DE0D79}\InprocServer32";
         installer.Install(new Hashtable());
-        Assert.True(WaitFor(server => server != null && codeBase.Equals(server.GetValue("CodeBase"))));
+        using (RegistryKey server = Registry.ClassesRoot.OpenSubKey(key))
+        {
+            Assert.Equal(codeBase, server.GetValue("CodeBase"));
+        }
         installer.Uninstall(new Hashtable());
-        Assert.True(WaitFor(server => server == null));
+        Assert.Null(Registry.ClassesRoot.OpenSubKey(key));
     }
 }
